@@ -5,6 +5,6 @@ public class MoveTuret : MonoBehaviour
     public float AntiSpeed = 10;
     void Update()
     {
-      
+        Turet.transform.Rotate(Vector3.up * Input.GetAxis("Mouse X") * AntiSpeed * Time.deltaTime);
     }
 }

@@ -37,4 +37,16 @@ public class ScriptTests
         Near(new Vector3(0, 0, 10), run.transform.position);
         Turned(0, 50, 0, run.transform);
     }
+
+    [Fact]
+    public void TurretTurnsWithTheMouse()
+    {
+        MoveTuret turret = Make<MoveTuret>();
+        turret.Turet = new GameObject();
+        Engine.Frame(0.5f);
+        Turned(0, 0, 0, turret.Turet.transform);
+        Input.axes["Mouse X"] = 2;
+        Engine.Frame(0.5f);
+        Turned(0, 10, 0, turret.Turet.transform);
+    }
 }
