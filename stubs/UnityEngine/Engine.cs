@@ -226,9 +226,10 @@ public static class Physics
         {
             // Each collider is a sphere of radius 0.5 about its position; a ray that misses it enters at NaN.
             Vector3 toCentre = c.transform.position - ray.origin;
+            float squared = N.Vector3.Dot(toCentre, toCentre);
             float along = N.Vector3.Dot(toCentre, ray.direction);
-            float enter = along - System.MathF.Sqrt(0.25f - N.Vector3.Dot(toCentre, toCentre) + along * along);
-            if (N.Vector3.Dot(toCentre, toCentre) > 0.25f && enter >= 0 && enter <= maxDistance)
+            float enter = along - System.MathF.Sqrt(0.25f - squared + along * along);
+            if (squared > 0.25f && enter >= 0 && enter <= maxDistance)
             {
                 maxDistance = enter;
                 hit.collider = c;
