@@ -5,7 +5,7 @@ public class Plane : MonoBehaviour
     [Range(0,100)]
     public float speed = 10f;
     public float rotateSpeed = 10f;
-    private int healht = 100;
+    private int health = 100;
     string name = "Airbus A380";
 
     public Text integer;
@@ -20,7 +20,7 @@ public class Plane : MonoBehaviour
     {
         // The labels are filled once here; later changes to speed or isFly never reach them, so
         // boool always shows False.
-        integer.text = healht.ToString();
+        integer.text = health.ToString();
         str.text = name;
         flot.text = speed.ToString();
         boool.text = isFly.ToString();
