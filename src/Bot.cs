@@ -6,20 +6,20 @@ public class Bot : MonoBehaviour
     public float fireDistance = 40f;
 
     private NavMeshAgent agent;
-    private Transform playerPosition;
+    private Transform player;
 
     void Start()
     {
         agent = GetComponent<NavMeshAgent>();
         // A POP must exist when Start runs; the first one found is the target.
-        playerPosition = FindObjectOfType<POP>().transform;
+        player = FindObjectOfType<POP>().transform;
     }
 
     void Update()
     {
-        if (Vector3.Distance(playerPosition.position, transform.position) <= fireDistance)
+        if (Vector3.Distance(player.position, transform.position) <= fireDistance)
         {
-            agent.destination = playerPosition.position;
+            agent.destination = player.position;
         }
         else
         {
