@@ -11,11 +11,11 @@ public class GRYADKA : MonoBehaviour
     private void Update()
     {
         // Draining at 0.01 per second empties a full bar in 100 seconds.
-        urovenVodi.size -= (float)(0.01 * Time.deltaTime);
+        urovenVodi.size -= 0.01f * Time.deltaTime;
     }
     private void OnTriggerStay(Collider other)
     {
         // Any collider staying in the trigger refills it at 0.1 per second.
-        urovenVodi.size += (float)(0.1 * Time.deltaTime);
+        urovenVodi.size += 0.1f * Time.deltaTime;
     }
 }
