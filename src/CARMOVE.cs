@@ -7,8 +7,8 @@ public class CARMOVE : MonoBehaviour
     {
         float v = Input.GetAxisRaw("Vertical");
         float h = Input.GetAxisRaw("Horizontal");
-        // Steering uses a fixed 350 degrees per second scaled by the raw axis.
-        transform.Rotate(new Vector3(0,350, 0) * Time.deltaTime * h);
+        // Steering turns at rotateSpeed degrees per second scaled by the raw axis.
+        transform.Rotate(new Vector3(0, rotateSpeed, 0) * Time.deltaTime * h);
         // Force along the car's own Z is added once per rendered frame: 15 forward, -15 back.
         GetComponent<Rigidbody>().AddRelativeForce(new Vector3(0, 0, speed) * v);
     }
