@@ -13,7 +13,6 @@ public class BobMove : MonoBehaviour
     public GameObject lamp;
     void Update()
     {
-        float h = Input.GetAxisRaw("Horizontal");
         float v = Input.GetAxisRaw("Vertical");
         transform.Translate(v * speed * Vector3.forward * Time.deltaTime);
       

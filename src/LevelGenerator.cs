@@ -15,7 +15,6 @@ public class LevelGenerator : MonoBehaviour
             // The int overload excludes the maximum: maxX 100 gives -100 to 99.
             float x = Random.Range(-maxX, maxX);
             float z = Random.Range(-maxZ, maxZ);
-            float y = Random.Range(-1, 1);
             // prefabs must be non-empty, and every slot needs a prefab.
             int n = Random.Range(0, prefabs.Length);
             Quaternion rot = Quaternion.Euler(0, Random.Range(0, 360), 0);

@@ -20,7 +20,6 @@ public class POP : MonoBehaviour
         transform.Rotate(h * rotate * Vector3.up * Time.deltaTime);
 
         float MouseX = Input.GetAxis("Mouse X");
-        float MouseY = Input.GetAxis ("Mouse Y");
         // The raw per-frame mouse delta spins the tower about its local Z.
         Tower.transform.Rotate(Vector3.forward * (MouseX));
     }
